@@ -1,0 +1,48 @@
+using Db4objects.Db4o;
+using DataPersistence.Model;
+using System.Drawing;
+
+namespace DataPersistenceTest
+{
+    /// <summary>
+    /// Shared base for the tests: one database file path plus sample data.
+    /// </summary>
+    public class AbstractTest
+    {
+        protected const string DB_PATH = "db4odatabase.data";
+
+        /// <summary>
+        /// Deletes only ShapeList objects; circles, lines and points stored directly stay in the
+        /// file.
+        /// </summary>
+        public void Post()
+        {
+            IObjectContainer container = Db4oFactory.OpenFile(DB_PATH);
+            try
+            {
+                IObjectSet allCircles = container.Get(typeof(ShapeList));
+                while (allCircles.HasNext()) container.Delete(allCircles.Next());
+            }
+            finally
+            {
+                container.Dispose();
+                container = null;
+            }
+        }
+
+        /// <summary>
+        /// Example values from the reference
+        /// </summary>
+        protected static void FillUpContainer(IObjectContainer container)
+        {
+            // Six shapes: four circles (two of radius 0, two of radius 10, one blue and one red)
+            // and two pink lines; query tests count against these.
+            container.Set(new Circle(new CPoint(0, 5), 0));
+            container.Set(new Circle(new CPoint(20, 30), 0));
+            container.Set(new Circle(new CPoint(60, 30), Color.Blue, 10));
+            container.Set(new Circle(new CPoint(70, 70), Color.Red, 10));
+            container.Set(new Line(new CPoint(10, 0), new CPoint(0, 10), Color.Pink));
+            container.Set(new Line(new CPoint(15, 0), new CPoint(0, 15), Color.Pink));
+        }
+    }
+}
