@@ -59,6 +59,10 @@ namespace DataPersistence.Model {
 			return string.Format("Circle [{0}, {1}, {2}]", center, radius, color);
 		}
 
-		public void Paint(Graphics graphics) {}
+		public void Paint(Graphics graphics) {
+			using(Pen pen = new Pen(color)) {
+				graphics.DrawEllipse(pen, center.X - radius, center.Y - radius, 2 * radius, 2 * radius);
+			}
+		}
 	}
 }

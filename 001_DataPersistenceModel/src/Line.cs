@@ -59,6 +59,10 @@ namespace DataPersistence.Model {
 			return string.Format("Line [{0}, {1}, {2}]", start, end, color.Name);
 		}
 
-		public void Paint(Graphics graphics) {}
+		public void Paint(Graphics graphics) {
+			using(Pen pen = new Pen(color)) {
+				graphics.DrawLine(pen, start.X, start.Y, end.X, end.Y);
+			}
+		}
 	}
 }

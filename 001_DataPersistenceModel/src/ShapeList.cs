@@ -49,6 +49,10 @@ namespace DataPersistence.Model {
 			return shapeList.ToString();
 		}
 
-		public void Paint(System.Drawing.Graphics graphics) { }
+		public void Paint(System.Drawing.Graphics graphics) {
+			foreach(IShape shape in shapeList) {
+				shape.Paint(graphics);
+			}
+		}
 	}
 }

@@ -1,6 +1,8 @@
 using Db4objects.Db4o;
 using DataPersistence.Model;
 using System.Drawing;
+using System.IO;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace DataPersistenceTest
 {
@@ -12,9 +14,19 @@ namespace DataPersistenceTest
         protected const string DB_PATH = "db4odatabase.data";
 
         /// <summary>
+        /// Every test begins on an empty database file.
+        /// </summary>
+        [TestInitialize]
+        public void Pre()
+        {
+            File.Delete(DB_PATH);
+        }
+
+        /// <summary>
         /// Deletes only ShapeList objects; circles, lines and points stored directly stay in the
         /// file.
         /// </summary>
+        [TestCleanup]
         public void Post()
         {
             IObjectContainer container = Db4oFactory.OpenFile(DB_PATH);

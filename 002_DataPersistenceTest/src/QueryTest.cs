@@ -151,14 +151,14 @@ namespace DataPersistenceTest
                 IQuery discriminator = q.Descend("center").Descend("x");
                 IConstraint tresholdX = discriminator.Constrain(100).Smaller();
                 IQuery discriminatorY = q.Descend("center").Descend("y");
-                // And/Or combine the returned constraints explicitly: (20,30) and (60,30) meet
-                // both point bounds, (0,5) meets the radius bound, so there are 3 results.
+                // And/Or combine the returned constraints explicitly: (20,30), (60,30) and (70,70)
+                // meet both point bounds, (0,5) meets the radius bound, so there are 4 results.
                 IConstraint tresholdY = discriminatorY.Constrain(6).Greater().And(tresholdX);
                 IQuery discriminatorRadius = q.Descend("radius");
                 IConstraint radius = discriminatorRadius.Constrain(10.00f).Not().Or(tresholdY);
                 IObjectSet results = q.Execute();
 
-                Assert.AreEqual(3, results.Count);
+                Assert.AreEqual(4, results.Count);
             }
         }
     }
