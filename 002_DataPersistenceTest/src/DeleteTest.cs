@@ -7,8 +7,8 @@ using DataPersistence.Model;
 namespace DataPersistenceTest
 {
     /// <summary>
-    /// Each test opens the same database file, so results depend on what earlier tests left behind
-    /// in it.
+    /// Each test opens the same database file, which AbstractTest deletes before every test, so
+    /// no test sees what an earlier one left behind.
     /// </summary>
     [TestClass]
     public class DeleteTest : AbstractTest
