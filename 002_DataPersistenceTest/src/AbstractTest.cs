@@ -32,8 +32,8 @@ namespace DataPersistenceTest
             IObjectContainer container = Db4oFactory.OpenFile(DB_PATH);
             try
             {
-                IObjectSet allCircles = container.Get(typeof(ShapeList));
-                while (allCircles.HasNext()) container.Delete(allCircles.Next());
+                IObjectSet allShapeLists = container.Get(typeof(ShapeList));
+                while (allShapeLists.HasNext()) container.Delete(allShapeLists.Next());
             }
             finally
             {

@@ -24,9 +24,9 @@ namespace DataPersistenceTest
                 // Purging drops the in-memory reference, so the following Get returns an instance
                 // loaded back from the file rather than the cached object.
                 container.Ext().Purge(c);
-                IObjectSet times = container.Get(typeof(Circle));
-                Assert.AreEqual(1, times.Count);
-                container.Delete(times[0]);
+                IObjectSet circles = container.Get(typeof(Circle));
+                Assert.AreEqual(1, circles.Count);
+                container.Delete(circles[0]);
                 Assert.AreEqual(0, container.Get(typeof(Circle)).Count);
 
                 // Without cascade on delete, deleting the circle leaves its center point stored on
@@ -48,9 +48,9 @@ namespace DataPersistenceTest
                 container.Set(c);
 
                 container.Ext().Purge(c);
-                IObjectSet times = container.Get(typeof(Circle));
-                Assert.AreEqual(1, times.Count);
-                container.Delete(times[0]);
+                IObjectSet circles = container.Get(typeof(Circle));
+                Assert.AreEqual(1, circles.Count);
+                container.Delete(circles[0]);
                 Assert.AreEqual(0, container.Get(typeof(Circle)).Count);
 
                 Assert.AreEqual(0, container.Get(typeof(CPoint)).Count);

@@ -60,10 +60,10 @@ namespace DataPersistenceTest
             container = Db4oFactory.OpenFile(DB_PATH);
             try
             {
-                IObjectSet array = container.Get(typeof(ShapeList));
-                Assert.AreEqual(1, array.Count);
+                IObjectSet shapeLists = container.Get(typeof(ShapeList));
+                Assert.AreEqual(1, shapeLists.Count);
                 // test the right classes came back
-                ShapeList shapes = (ShapeList)array[0];
+                ShapeList shapes = (ShapeList)shapeLists[0];
                 Assert.AreEqual(2, shapes.Count);
 
                 Circle c = new Circle(new CPoint(50, 20), Color.Pink, 20);
