@@ -38,7 +38,6 @@ namespace DataPersistenceTest
             finally
             {
                 container.Dispose();
-                container = null;
             }
         }
 

@@ -134,7 +134,7 @@ namespace DataPersistenceTest
                 Assert.AreEqual(1, results.Count);
                 // Of the circles with radius other than 10, only (0,5) and (20,30) remain, and Y 5
                 // fails the Y > 6 test.
-                Assert.AreEqual(new Circle(new CPoint(20, 30), 0), (Circle)results[0]);
+                Assert.AreEqual(new Circle(new CPoint(20, 30), 0), results[0]);
             }
         }
 
